@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SliderScript : MonoBehaviour {
+ 
+	public Slider slider;
+ 
+	private float level;
+ 
+	// Use this for initialization
+	void Start () {
+		slider.value = 0.5f;
+		level = slider.value;
+	}
+ 
+	// Update is called once per frame
+	void Update () {
+		if (slider.value != level){
+			level = slider.value;
+			Debug.Log ("lever" + slider.value);
+		}
+	}
+}
