@@ -130,8 +130,8 @@ namespace UnityEngine
 
 		static float Degrees(double radians)
 		{
-			double d = radians * 180 / Math.PI % 360;
-			return (float)(d < 0 ? d + 360 : d);
+			float d = (float)(radians * 180 / Math.PI % 360 + 360) + 0f;
+			return d >= 360 ? d - 360 : d;
 		}
 	}
 }

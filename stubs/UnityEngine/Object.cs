@@ -44,15 +44,23 @@ namespace UnityEngine
 		/// <summary>A component of that type on an active object, else null.</summary>
 		public static Object FindObjectOfType(Type type)
 		{
+			Object[] found = FindObjectsOfType(type);
+			return found.Length > 0 ? found[0] : null;
+		}
+
+		/// <summary>Every component of that type on an active object.</summary>
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			List<Object> found = new List<Object>();
 			foreach (GameObject gameObject in Engine.objects)
 			{
 				if (!gameObject.activeInHierarchy) continue;
 				foreach (Component component in gameObject.components)
 				{
-					if (type.IsInstanceOfType(component)) return component;
+					if (type.IsInstanceOfType(component)) found.Add(component);
 				}
 			}
-			return null;
+			return found.ToArray();
 		}
 	}
 
