@@ -59,6 +59,7 @@ public class JobTests
 		Assert.False(host.scene.itemCanvas.isVisible);
 		host.Do("item Clover");
 		Assert.True(host.scene.itemCanvas.panelItems[2].activeSelf);
+		Assert.Same(host.scene.itemCanvas.panelItems[2].transform, host.scene.itemCanvas.shadowManager.GetComponent<DynamicShadowProjector.DrawTargetObject>().target);
 		host.Do("press closeBtn", "press Item_Panel1");
 		Assert.True(host.scene.itemCanvas.panelItems[0].activeSelf);
 		Assert.Equal("チェスの駒だ。Bishopだ。", host.scene.itemCanvas.Text.GetComponent<Text>().text);

@@ -159,12 +159,6 @@ namespace UnityEngine
 		{
 			if (Values.Remove(key)) Save();
 		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			Save();
-		}
 	}
 
 	public static class Debug
