@@ -30,6 +30,16 @@ public class GameScene
 	static readonly float[] musicBoxView = { 27.35f, 1.42f, 0.4f, 49.25772f, 0f, 0f };
 	static readonly float[] blueStatueView = { 27.343f, 2.085f, 0.178f, 2.608543f, 0f, 0f };
 	static readonly float[] trunkView = { 25.66f, 2.13f, 2.48f, 37.05028f, 0f, 0f };
+	static readonly float[] posterView = { 15.077f, 1.95f, 0.026f, 0f, 0f, 0f };
+	static readonly float[] chessFloorView = { 20.73f, 2.51f, -1.09f, 45.31399f, 8.960416f, 6.396341f };
+	static readonly float[] statuePaintingView = { 7.25f, 2.08f, -0.25f, 355.5947f, 0f, 0f };
+	static readonly float[] musicalScoreView = { 8.768f, 2.08f, -0.25f, 355.5947f, 0f, 0f };
+	static readonly float[] cutleryBookView = { 7.37f, 2.09f, -0.1f, 50.11605f, 0f, 0f };
+	static readonly float[] candleStand00View = { 27.84f, 1.41f, 0.26f, 2.608543f, 0f, 0f };
+	static readonly float[] candleStand01View = { 27.84f, 0.9f, 0.24f, 2.608543f, 0f, 0f };
+	static readonly float[] swordView = { 27.147f, 2.309f, 1.448f, 354.3783f, 0f, 0f };
+	static readonly float[] memoView = { 27.76f, 2.32f, 2.95f, 45.5449f, 0f, 0f };
+	static readonly float[] recordView = { 26.68f, 1.65f, 2.58f, 0f, 0f, 0f };
 
 	/// <summary>The point that the camera pose sees at that offset and distance.</summary>
 	static Vector3 View(float[] pose, float dx, float dy, float distance)
@@ -155,6 +165,7 @@ public class GameScene
 		game.PhoneButton04 = phone[4];
 		game.getKingObj = Make("King", new Vector3(16.85f, 1f, 1f), 10, 0.04f);
 		game.RedStatue = Make("RedStatue", new Vector3(17.1f, 0.55f, 1.4f), 8, 0.12f);
+		Make("Poster", View(posterView, 0, 0, 1.2f), 8, 0.15f);
 
 		// Room 1: upper cabinet with the dishes, cutlery plate, lower cabinet with drawers, key plate and yellow statue, clock
 		game.CabinetTopDoor00 = Make("CabinetTopDoor00", new Vector3(19.25f, 2.3f, 1f), 8, 0.12f);
@@ -188,12 +199,16 @@ public class GameScene
 		Make("Clock", new Vector3(20.73f, 2.06f, 0.87f), 8, 0.12f);
 		game.HourHand = Make("HourHand", new Vector3(20.73f, 2.06f, 0.86f));
 		game.MinuteHand = Make("MinuteHand", new Vector3(20.73f, 2.06f, 0.86f));
+		Make("ChessFloor", View(chessFloorView, 0, 0, 3.5f), 8, 0.2f);
 		Make("instance_35", View(clockView2, 0.08f, -0.05f, 1f), 10, 0.02f);
 		Make("Screw00", View(clockView2, -0.08f, -0.05f, 1f), 12, 0.02f);
 		game.setScrew01 = Make("Screw01", View(clockView2, 0.08f, -0.05f, 1f), 12, 0.02f, null, false);
 		game.TrunkKey = Make("TrunkKey", View(clockView2, 0, -0.15f, 1f), 11, 0.02f, null, false);
 
-		// Room 2: green statue, glass case with its buttons and pendants
+		// Room 2: green statue, glass case with its buttons and pendants, the clues on the wall and the table
+		Make("StatuePainting", View(statuePaintingView, 0, 0, 1.4f), 8, 0.15f);
+		Make("MusicalScore", View(musicalScoreView, 0, 0, 1.4f), 8, 0.15f);
+		Make("CutleryBook", View(cutleryBookView, 0, 0, 1f), 8, 0.1f);
 		game.GreenStatue = Make("GreenStatue", new Vector3(8.7f, 1.5f, 1.06f), 8, 0.12f);
 		Make("GlassCase", new Vector3(7.99f, 1.4f, 1.2f), 8, 0.15f);
 		game.GlassCaseCover = Make("GlassCaseCover", new Vector3(7.99f, 1.6f, 0.9f));
@@ -231,13 +246,18 @@ public class GameScene
 		game.MusicBoxCover = Make("MusicBoxCover", View(musicBoxView, 0, 0.05f, 0.95f), 0, 0, game.Bookshelf);
 		game.getPipe = Make("Pipe", View(musicBoxView, 0, -0.06f, 0.9f), 10, 0.02f, game.Bookshelf);
 		game.BlueStatue = Make("BlueStatue", View(blueStatueView, 0, 0, 1f), 8, 0.1f, game.Bookshelf);
+		Make("CandleStand00", View(candleStand00View, -0.12f, 0, 0.8f), 8, 0.05f, game.Bookshelf);
+		Make("CandleStand01", View(candleStand01View, 0, 0, 0.8f), 8, 0.05f, game.Bookshelf);
 		Make("WallCube03", new Vector3(27.95f, 1.4f, 1f), 8, 0.2f);
 
-		// Room 4: trunk with its cover and code buttons, the Queen
+		// Room 4: trunk with its cover and code buttons, the Queen by the record, sword and memo
 		Make("Trunk", new Vector3(25.66f, 0.9f, 4.1f), 8, 0.15f);
 		game.TrunkCover = Make("TrunkCover", View(trunkView, 0, 0.45f, 2f), 11, 0.08f);
 		for (int i = 0; i < 4; i++) Make("TrunkButton0" + i, new Vector3(25.54f + 0.08f * i, 0.644f, 4.446f), 12, 0.025f);
 		game.getQueen = Make("Queen", new Vector3(26.68f, 1.65f, 3.5f), 8, 0.1f);
+		Make("Record", View(recordView, 0, -0.2f, 0.92f), 8, 0.08f);
+		Make("Sword", View(swordView, 0, 0, 1.5f), 8, 0.1f);
+		Make("Memo", View(memoView, 0, 0, 1f), 8, 0.1f);
 
 		// Statue lights and materials
 		foreach (FieldInfo field in typeof(GameSystem).GetFields())

@@ -49,6 +49,11 @@ public class JobTests
 		Near(-4.5f, host.scene.mainCamera.transform.position.z);
 		Assert.True(buttons.turnLBtn.activeSelf);
 		Assert.False(buttons.zoomDBtn.activeSelf);
+		host.Do("tap ChessFloor");
+		Near(45.31f, host.scene.mainCamera.transform.eulerAngles.x);
+		Assert.True(buttons.zoomDBtn.activeSelf);
+		host.Do("press zoomD");
+		Near(-4.5f, host.scene.mainCamera.transform.position.z);
 	}
 
 	[Fact]
