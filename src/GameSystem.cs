@@ -307,8 +307,8 @@ public class GameSystem : MonoBehaviour {
 		}
 		if(getBoolCheck("getablePendant"))
 		{
-			iTween.MoveTo(GlassCaseButton02, iTween.Hash("y", 1.5032f, "time", 1.0f));
-			iTween.MoveTo(GlassCaseButton03, iTween.Hash("y", 1.5032f, "time", 1.0f));
+			iTween.MoveTo(GlassCaseButton02, iTween.Hash("y", 1.386441f, "time", 1.0f));
+			iTween.MoveTo(GlassCaseButton03, iTween.Hash("y", 1.386441f, "time", 1.0f));
 		}
 		if(getBoolCheck("getClover"))
 		{

@@ -129,6 +129,7 @@ public class Moviepop : MonoBehaviour
 			// Closing the video grants the hint; FinishedPlaying alone does nothing, so the hint
 			// appears only once the ad is closed.
 			case AdfurikunMovieRewardUtility.ADF_MovieStatus.AdClose:
+				sceneState = SCENE_STATE.QUIT_WAIT;
                 hintCanvas.SetActive(true);
                 HintText.GetComponent<Text>().text = hintManager.getHintText();
 				break;

@@ -69,8 +69,8 @@ public class ItemListObject : MonoBehaviour {
 	// アイテムパネルを開く
 	public void getItem( string strItem ) {
 
-		// An empty name does nothing.
-		if ( strItem != string.Empty ) {
+		// An empty name, or a list with all five slots full, does nothing.
+		if ( strItem != string.Empty && checkItem() != 0 ) {
 			// 入手アイテムのオブジェクトを取得
 			GameObject selectTargetItem = null;
 
@@ -90,8 +90,7 @@ public class ItemListObject : MonoBehaviour {
 			float getPosX = 0;
 			GameObject comparisonItem = null;
 
-			// checkItem returns the free slot number plus 1. It returns 0 when all five slots are
-			// full, and then no case below applies.
+			// checkItem returns the free slot number plus 1; a full list was turned away above.
 			switch ( checkItem() ) {
 				case 1:
 					isItemCheck[0] = true;

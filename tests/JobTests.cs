@@ -1,3 +1,4 @@
+using System.Collections;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -68,6 +69,11 @@ public class JobTests
 		host.Do("press closeBtn", "press Item_Panel1");
 		Assert.True(host.scene.itemCanvas.panelItems[0].activeSelf);
 		Assert.Equal("チェスの駒だ。Bishopだ。", host.scene.itemCanvas.Text.GetComponent<Text>().text);
+
+		host = New("item0", "Clover", "item1", "Diamond", "item2", "Pipe", "item3", "Queen", "item4", "Knife00")
+			.Do("press turnR", "tap CabinetDrawer00", "tap CabinetDrawer00", "wait 1", "tap Bishop");
+		Assert.False(host.scene.itemList.itemListItems[0].activeSelf);
+		Assert.Equal("Knife00", PlayerPrefs.GetString("item4"));
 	}
 
 	[Fact]
@@ -282,5 +288,9 @@ public class JobTests
 		Assert.Contains("no interstitial loaded", printed);
 		Assert.True(host.scene.hintCanvas.activeSelf);
 		Assert.Equal("開いた戸棚の中の皿を回してみよう。", host.scene.moviepop.HintText.GetComponent<Text>().text);
+		Assert.False(host.scene.moviepop.getMovieEnd());
+		host.scene.moviepop.gameObject.SendMessage("MovieRewardCallback", new ArrayList { (int)AdfurikunMovieRewardUtility.ADF_MovieStatus.AdClose, "", "" });
+		host.Do("wait 0.1");
+		Assert.True(host.scene.moviepop.getMovieEnd());
 	}
 }
