@@ -1198,7 +1198,7 @@ public class GameSystem : MonoBehaviour {
 		iTween.MoveTo(Bookshelf, iTween.Hash("x", 26.851f, "time", 3f,"oncomplete", "OnCompleteHandler02", "oncompletetarget", this.gameObject));
 	}
 		
-	void hogeSatatue()
+	void enableStatueRotate()
 	{
 		isStatueRotate = true;
 	}
@@ -1206,14 +1206,14 @@ public class GameSystem : MonoBehaviour {
 	/// <summary>
 	/// A wrong statue restarts the whole sequence: all statues turn back to 0, the counters and
 	/// order are cleared, the lights go off, and every statue can be turned again. Further turns
-	/// stay blocked until the yellow statue's tween calls hogeSatatue.
+	/// stay blocked until the yellow statue's tween calls enableStatueRotate.
 	/// </summary>
 	void resetStatue()
 	{
 		iTween.RotateTo(GreenStatue, iTween.Hash("y", 0.0f));
 		iTween.RotateTo(RedStatue, iTween.Hash("y", 0.0f));
 		iTween.RotateTo(BlueStatue, iTween.Hash("y", 0.0f));
-		iTween.RotateTo(YellowStatue, iTween.Hash("y", 0.0f,"oncomplete", "hogeSatatue",  "oncompletetarget", this.gameObject));
+		iTween.RotateTo(YellowStatue, iTween.Hash("y", 0.0f,"oncomplete", "enableStatueRotate",  "oncompletetarget", this.gameObject));
 
 		intStatueCt = new int[4];
 		intStatueFlowCt = new int[4];
@@ -1680,7 +1680,7 @@ public class GameSystem : MonoBehaviour {
 	/// </summary>
 	bool checkPos()
 	{
-		bool isHogehoge = false;
+		bool isInOrder = false;
 		if(Fork01.transform.position.x < Knife00.transform.position.x)
 		{
 			if(Knife00.transform.position.x < Knife01.transform.position.x)
@@ -1691,13 +1691,13 @@ public class GameSystem : MonoBehaviour {
 					{
 						if(Fork00.transform.position.x < Spoon01.transform.position.x)
 						{
-							isHogehoge = true;
+							isInOrder = true;
 						}
 					}
 				}
 			}
 		}
-		return isHogehoge;
+		return isInOrder;
 	}
 
 	/// <summary>
@@ -1974,32 +1974,32 @@ public class GameSystem : MonoBehaviour {
 	/// </summary>
 	bool isCheckChessAns01()
 	{
-		bool isHoge = false;
+		bool isAnswer = false;
 		if(chessNowPos[4] == 1 && chessNowPos[7] == 3 && chessNowPos[2] == 4 && chessNowPos[6] == 2)
 		{
-			isHoge = true;
+			isAnswer = true;
 		}
-		return isHoge;
+		return isAnswer;
 	}
 
 	bool isCheckChessAns02()
 	{
-		bool isHoge = false;
+		bool isAnswer = false;
 		if(chessNowPos[1] == 1 && chessNowPos[5] == 3 && chessNowPos[4] == 4 && chessNowPos[0] == 2&& chessNowPos[6] == 6)
 		{
-			isHoge = true;
+			isAnswer = true;
 		}
-		return isHoge;
+		return isAnswer;
 	}
 
 	bool isCheckChessAns03()
 	{
-		bool isHoge = false;
+		bool isAnswer = false;
 		if(chessNowPos[3] == 1 && chessNowPos[1] == 3 && chessNowPos[0] == 4 && chessNowPos[5] == 2&& chessNowPos[7] == 6&& chessNowPos[8] == 5)
 		{
-			isHoge = true;
+			isAnswer = true;
 		}
-		return isHoge;
+		return isAnswer;
 	}
 
 	void chessOpen01()
@@ -2686,16 +2686,16 @@ public class GameSystem : MonoBehaviour {
 	private bool checkArrayNum(int[] checkTarArray, int[] checkAnsArray)
 	{
 		int count = 0;
-		bool isHogehoge = true;
+		bool isSame = true;
 		foreach(int num in checkTarArray)
 		{
 			if(num != checkAnsArray[count])
 			{
-				isHogehoge = false;
+				isSame = false;
 			}
 			count++;
 		}
-		return isHogehoge;
+		return isSame;
 	}
 	#endregion
 
