@@ -1604,7 +1604,7 @@ public class GameSystem : MonoBehaviour {
 	/// Turns a dish a quarter turn about Y, with the count wrapping over 0 to 3. For example, a
 	/// count of 3 means a 270° turn from the start.
 	/// </summary>
-	int countSaturn(GameObject targetGameObj, int tarCt)
+	int countDish(GameObject targetGameObj, int tarCt)
 	{
 		tarCt++;
 		if(tarCt > 3)
@@ -1656,7 +1656,7 @@ public class GameSystem : MonoBehaviour {
 				{
 					string strCount = selectedGameObject.name;
 					int intPos = int.Parse(strCount.Substring(strCount.Length-1));							
-					intDishCt[intPos] = countSaturn(selectedGameObject, intDishCt[intPos]);
+					intDishCt[intPos] = countDish(selectedGameObject, intDishCt[intPos]);
 					SoundManager.Instance.PlayMoveTestTubeAudio();
 					if(checkArrayNum(intDishCt,intDishAnsCt))
 					{
