@@ -396,7 +396,6 @@ public class ItemCanvasObject : MonoBehaviour {
 
 
         // アイテム画像を表示
-        int itemNum = 0;
 
         // 選択されたアイテムを表示する
         for ( int i = 0; i < panelItems.Length; i++) {

@@ -74,7 +74,6 @@ public class ItemListObject : MonoBehaviour {
 			// 入手アイテムのオブジェクトを取得
 			GameObject selectTargetItem = null;
 
-			int itemNum = 0;
 			for ( int i = 0; i < itemListItems.Length; i++) {
 
 				// The list model is found by GameObject name. If no name matches, selectTargetItem
@@ -210,9 +209,6 @@ public class ItemListObject : MonoBehaviour {
 
             selectedGameObject = hit.collider.gameObject;
 
-			// 入手アイテムのオブジェクトを取得
-			GameObject selectTargetItem = null;
-
 			switch ( checkItemName() ) {
 				case 1:
 					// アイテムパネルを開く
@@ -244,8 +240,6 @@ public class ItemListObject : MonoBehaviour {
 
 	    Debug.Log("strSelectItem itemPanels.Length" + itemPanels.Length);
 
-		int itemPanelNum = 0;
-
 		ItemCanvasObject itemCanvasScript = itemCanvas.GetComponent<ItemCanvasObject>();
 
 		for ( int i = 0; i < itemPanels.Length; i++) {
@@ -271,8 +265,6 @@ public class ItemListObject : MonoBehaviour {
 	// アイテムリストのフォーカスを消す
 	public void cancelPanels() {
 
-		int itemPanelNum = 0;
-
         strSelectItem = string.Empty;
 
 		for ( int i = 0; i < itemPanels.Length; i++) {
@@ -287,8 +279,6 @@ public class ItemListObject : MonoBehaviour {
 
 	// アイテムを削除
 	public void delItem() {
-
-		int itemPanelNum = 0;
 
 		// Removes the item in the highlighted slot: the first active panel.
 		for ( int i = 0; i < itemPanels.Length; i++) {
