@@ -150,8 +150,7 @@ public class ItemCanvasObject : MonoBehaviour {
     private bool openSound;
 
     /// <summary>
-    /// Paired with the four-way split of its index so that taps on the item list and on the
-    /// inspection canvas are each handled by their own script.
+    /// Set here and never read.
     /// </summary>
     private bool iTweenMoving       = false;
 
